@@ -17,10 +17,12 @@ namespace UnityEngine.SceneManagement
         static Scene active = new Scene { buildIndex = -1, name = "" };
 
         /// <summary>
-        /// For the host: the scene names, the index in the list being the build index.
+        /// For the host, starting afresh with no objects: the scene names, the index in the list
+        /// being the build index.
         /// </summary>
         public static void SetBuildOrder(params string[] names)
         {
+            GameObject.live.Clear();
             buildOrder.Clear();
             buildOrder.AddRange(names);
         }
