@@ -55,7 +55,7 @@ public class SettingsTests : HostTest
         icons.soundOff = Obj();
         soundTest test = Add<soundTest>();
         Send(icons, "Update");
-        Frames(1, test);
+        Send(test, "Update");
         Assert.False(icons.soundOff.activeSelf);
         Assert.False(test.gameObject.activeSelf);
 
@@ -65,7 +65,7 @@ public class SettingsTests : HostTest
         Assert.True(icons.soundOff.activeSelf);
         Assert.False(icons.soundOn.activeSelf);
         test.gameObject.SetActive(true);
-        Frames(1, test);
+        Send(test, "Update");
         Assert.True(test.gameObject.activeSelf);
     }
 
