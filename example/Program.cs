@@ -132,7 +132,7 @@ class Program
         Print("boot: loadgame.Start");
 
         Enter();
-        nextslides slides = scene.Select(go => go.GetComponent<nextslides>()).First(c => c != null);
+        nextslides slides = GameObject.Find("slides").GetComponent<nextslides>();
         for (int i = 0; i < 7; i++)
         {
             slides.Nextslide();
@@ -144,7 +144,7 @@ class Program
         Print("tutorial: NextslideFinish");
 
         Enter();
-        main menu = scene.Select(go => go.GetComponent<main>()).First(c => c != null);
+        main menu = GameObject.Find("menu").GetComponent<main>();
         menu.Play();
         int frames = 0;
         while (SceneManager.GetActiveScene().name == "main")
