@@ -47,7 +47,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0f, 1f);
             return a + (b - a) * t;
         }
-
     }
 
     public struct Quaternion
