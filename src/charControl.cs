@@ -184,8 +184,10 @@ public class charControl : MonoBehaviour
             stop.SetActive(false);
             jump.SetActive(false);
         }
-
-        // Handled in FixedUpdate, so a Space press that falls between physics steps can be missed.
+    }
+    void Update()
+    {
+        // Read every frame: a key-down lasts one frame, which may have no physics step.
         if (Input.GetKeyDown(KeyCode.Space))
         {
             Jump();

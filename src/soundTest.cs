@@ -3,17 +3,17 @@ using UnityEngine;
 public class soundTest : MonoBehaviour {
 
 	/// <summary>
-	/// Visible only while music is off; once deactivated, Update stops running, so it cannot
-	/// reactivate itself.
+	/// Visible only while music is off. It hides its renderer, not its object, so that Update keeps
+	/// running and can show it again.
 	/// </summary>
 	void Update () {
         if (PlayerPrefs.GetString("Music") == "yes")
         {
-            gameObject.SetActive(false);
+            GetComponent<Renderer>().enabled = false;
         }
         else
         {
-            gameObject.SetActive(true);
+            GetComponent<Renderer>().enabled = true;
         }
 	}
 }

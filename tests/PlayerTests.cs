@@ -82,8 +82,11 @@ public class PlayerTests : HostTest
         player.Jump();
         Assert.Equal(15, rb.velocity.y);
 
+        // Space goes down in a frame with no physics step.
         Send(player, "OnTriggerEnter2D", Collider("floor", "Ground"));
         Input.SetKey(KeyCode.Space, true, true);
+        Send(player, "Update");
+        Input.SetKey(KeyCode.Space, true);
         Send(player, "FixedUpdate");
         Assert.Equal(30, rb.velocity.y);
         Assert.Equal(2, PlayerPrefs.GetInt("stats_jump"));

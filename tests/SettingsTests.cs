@@ -54,19 +54,19 @@ public class SettingsTests : HostTest
         icons.soundOn = Obj();
         icons.soundOff = Obj();
         soundTest test = Add<soundTest>();
+        Renderer shown = test.gameObject.AddComponent<Renderer>();
         Send(icons, "Update");
         Send(test, "Update");
         Assert.False(icons.soundOff.activeSelf);
-        Assert.False(test.gameObject.activeSelf);
+        Assert.False(shown.enabled);
 
         Send(Add<musicoff>(), "OnTriggerEnter2D", Collider("anything"));
         Assert.Equal("no", PlayerPrefs.GetString("Music"));
         Send(icons, "Update");
         Assert.True(icons.soundOff.activeSelf);
         Assert.False(icons.soundOn.activeSelf);
-        test.gameObject.SetActive(true);
         Send(test, "Update");
-        Assert.True(test.gameObject.activeSelf);
+        Assert.True(shown.enabled);
     }
 
     static language Language(string culture)

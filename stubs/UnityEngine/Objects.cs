@@ -120,6 +120,14 @@ namespace UnityEngine
     }
 
     /// <summary>
+    /// Nothing is drawn: enabled only records whether the object would be.
+    /// </summary>
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+    }
+
+    /// <summary>
     /// There is no parenting: position and localPosition are one and the same.
     /// </summary>
     public class Transform : Component
