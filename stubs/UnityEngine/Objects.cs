@@ -122,9 +122,8 @@ namespace UnityEngine
     /// <summary>
     /// Nothing is drawn: enabled only records whether the object would be.
     /// </summary>
-    public class Renderer : Component
+    public class Renderer : Behaviour
     {
-        public bool enabled = true;
     }
 
     /// <summary>
