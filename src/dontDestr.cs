@@ -3,8 +3,7 @@ using UnityEngine;
 public class dontDestr : MonoBehaviour {
 
     // Use this for initialization
-    void Start
-() {
+    void Start () {
         // Keeps this object alive across scene loads.
         DontDestroyOnLoad(gameObject);
 	}
