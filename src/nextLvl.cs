@@ -28,8 +28,7 @@ public class nextLvl : MonoBehaviour {
         }
         else
         {
-            Scene scn2 = SceneManager.GetActiveScene();
-            if (scn2.buildIndex == 22)
+            if (scn.buildIndex == 22)
             {
                 lvl_int = SceneManager.GetActiveScene().buildIndex;
                 lvl_int++;
